@@ -134,9 +134,10 @@ namespace Microsoft.SmallBasic.Library
 
     public static void Move(Primitive shapeName, Primitive x, Primitive y)
     {
-      lock (GraphicsWindow.Window.Shapes)
+      var shapes = GraphicsWindow.Window.Shapes;
+      lock (shapes)
       {
-        GraphicsWindow.Window.Shapes[shapeName.ToString()].Bounds.Location = new PointF((float)x.Number, (float)y.Number);
+        shapes[shapeName.ToString()].Bounds.Location = new PointF((float)x.Number, (float)y.Number);
       }
       Redraw();
     }
