@@ -11,7 +11,7 @@ internal sealed class _SmallBasicProgram
   private static Primitive player_height;
   private static Primitive player_barrel_width;
   private static Primitive player_barrel_height;
-  private static Primitive wndow_padding;
+  private static Primitive window_padding;
   private static Primitive currstep;
   private static Primitive gamewon;
   private static Primitive balloony;
@@ -47,7 +47,7 @@ internal sealed class _SmallBasicProgram
      player_height = ((Primitive)30);
      player_barrel_width = ((Primitive)20);
      player_barrel_height = ((Primitive)15);
-     wndow_padding = ((Primitive)10);
+     window_padding = ((Primitive)10);
      _SmallBasicProgram.createballoon();
      _SmallBasicProgram.createplayer();
      // Starting at the full count makes the first frame pick a direction, so balloondeltay is set
@@ -63,7 +63,7 @@ internal sealed class _SmallBasicProgram
        // Reversing at either edge as well as on the timer keeps the balloon inside the padded
        // band; the edge test is repeated inside changeydirection to force the sign away from the
        // wall.
-       if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(Primitive.op_Or(Primitive.op_Or((currstep >= frames_till_ball_changes_dir), (balloony <= wndow_padding)), (balloony >= ((gh - wndow_padding) - balloon_height))))) {
+       if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(Primitive.op_Or(Primitive.op_Or((currstep >= frames_till_ball_changes_dir), (balloony <= window_padding)), (balloony >= ((gh - window_padding) - balloon_height))))) {
               _SmallBasicProgram.changeydirection();
               currstep = 0;
        }
@@ -82,11 +82,11 @@ internal sealed class _SmallBasicProgram
      balloon = Microsoft.SmallBasic.Library.Shapes.AddEllipse(balloon_width, balloon_height);
      gw = Microsoft.SmallBasic.Library.GraphicsWindow.Width;
      // Places the balloon in the left quarter of the window, from 1 to gw / 4 + padding.
-     balloonx = (Microsoft.SmallBasic.Library.Math.GetRandomNumber(((gw / 4) + wndow_padding)));
+     balloonx = (Microsoft.SmallBasic.Library.Math.GetRandomNumber(((gw / 4) + window_padding)));
      gh = Microsoft.SmallBasic.Library.GraphicsWindow.Height;
      // Keeps the top edge at least the padding below the window top; GetRandomNumber returns 1 to
      // n, so balloony falls between padding + 1 and gh - padding.
-     balloony = ((Microsoft.SmallBasic.Library.Math.GetRandomNumber((gh - (wndow_padding * 2)))) + wndow_padding);
+     balloony = ((Microsoft.SmallBasic.Library.Math.GetRandomNumber((gh - (window_padding * 2)))) + window_padding);
      Microsoft.SmallBasic.Library.Shapes.Move(balloon, balloonx, balloony);
   }
   
@@ -99,7 +99,7 @@ internal sealed class _SmallBasicProgram
      gw = Microsoft.SmallBasic.Library.GraphicsWindow.Width;
      // Right-aligns the body inside the padding; the barrel sits to its left, so the cannon points
      // at the balloon.
-     playerbodyx = ((gw - wndow_padding) - player_width);
+     playerbodyx = ((gw - window_padding) - player_width);
      playerbarrelx = (playerbodyx - player_barrel_width);
      gh = Microsoft.SmallBasic.Library.GraphicsWindow.Height;
      playerbodyy = ((gh / 2) - (player_height / 2));
@@ -139,10 +139,10 @@ internal sealed class _SmallBasicProgram
      _SmallBasicProgram.getrandsign();
      gh = Microsoft.SmallBasic.Library.GraphicsWindow.Height;
      // Overrides the random sign near an edge so the balloon always moves back toward the middle.
-     if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((balloony <= wndow_padding))) {
+     if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((balloony <= window_padding))) {
             sign = ((Primitive)1);
      }
-     if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((balloony >= ((gh - wndow_padding) - balloon_height)))) {
+     if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((balloony >= ((gh - window_padding) - balloon_height)))) {
             sign = -((Primitive)1);
      }
      // The speed is in pixels per frame, so at 60 fps it is 120 pixels per second.
@@ -153,11 +153,11 @@ internal sealed class _SmallBasicProgram
   {
      _SmallBasicProgram.getrandsign();
      gh = Microsoft.SmallBasic.Library.GraphicsWindow.Height;
-     if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((balloonx <= wndow_padding))) {
+     if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((balloonx <= window_padding))) {
             sign = ((Primitive)1);
      }
      // Bounds x to the left quarter of the window, minus the padding.
-     if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((balloonx >= ((gw / 4) - wndow_padding)))) {
+     if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((balloonx >= ((gw / 4) - window_padding)))) {
             sign = -((Primitive)1);
      }
      balloondeltax = (sign * balloon_speed);

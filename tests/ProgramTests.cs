@@ -23,7 +23,7 @@ public class ProgramTests
 
   public ProgramTests()
   {
-    Set("wndow_padding", 10);
+    Set("window_padding", 10);
     Set("balloon_width", 30);
     Set("balloon_height", 30);
     Set("balloon_speed", 2);
