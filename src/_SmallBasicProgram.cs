@@ -27,7 +27,7 @@ internal sealed class _SmallBasicProgram
   private static Primitive playerbarrelx;
   private static Primitive playerbodyy;
   private static Primitive playerbarrely;
-  private static Primitive x;
+  private static Primitive randomnumber;
   private static Primitive sign;
   private static Primitive millisecondsperframe;
   private static Primitive delay;
@@ -112,8 +112,8 @@ internal sealed class _SmallBasicProgram
   internal static void getrandsign()
   {
      // GetRandomNumber(2) returns 1 or 2, giving an even chance of +1 or -1.
-     x = (Microsoft.SmallBasic.Library.Math.GetRandomNumber(((Primitive)2)));
-     if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((x == 1))) {
+     randomnumber = (Microsoft.SmallBasic.Library.Math.GetRandomNumber(((Primitive)2)));
+     if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((randomnumber == 1))) {
             sign = ((Primitive)1);
      }
      else {
